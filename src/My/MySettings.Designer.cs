@@ -107,3 +107,18 @@ namespace TSkeys.My {
         }
     }
 }
+
+namespace TSkeys.My {
+    
+    [global::Microsoft.VisualBasic.HideModuleNameAttribute()]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal static class MySettingsProperty {
+        
+        internal static global::TSkeys.My.MySettings Settings {
+            get {
+                return global::TSkeys.My.MySettings.Default;
+            }
+        }
+    }
+}
