@@ -88,9 +88,11 @@ namespace TSkeys
         {
             try
             {
+                // Cleared before the thread starts, so that it does not see the flag that an
+                // earlier ShutDown left and end without receiving.
+                this.Shuttingdown = false;
                 this.ListThread = new Thread(new ThreadStart(Listening));
                 this.ListThread.Start();
-                this.Shuttingdown = false;
             }
             catch (Exception exception1)
             {
