@@ -71,14 +71,19 @@ namespace TSkeys
                             // started, so DataBytes stays stable while they run.
                             gotDataEvent.Invoke();
                         }
-                        // Starts a fresh thread for the next datagram; when Receive throws, as it
-                        // does after Close, the chain of threads ends.
+                        // Starts a fresh thread for the next datagram.
                         this.NewInitialize();
                     }
                 }
                 catch (Exception exception1)
                 {
                     ProjectData.SetProjectError(exception1);
+                    // A handler or receive that fails still starts the next thread; only a ShutDown,
+                    // which clears ListThread, or a later Start ends this chain.
+                    if (this.ListThread == Thread.CurrentThread)
+                    {
+                        this.NewInitialize();
+                    }
                     ProjectData.ClearProjectError();
                 }
             }

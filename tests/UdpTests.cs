@@ -62,6 +62,18 @@ namespace TSkeys.Tests
         }
 
         [Fact]
+        public void ListeningGoesOnAfterAHandlerThrows()
+        {
+            this.Listener.GotData += () => { throw new System.InvalidOperationException(); };
+            Assert.True(this.Listener.Start());
+            this.Sender.SendString("one");
+            this.Sender.SendString("two");
+            Assert.Equal("one", Encoding.ASCII.GetString(this.Next()));
+            Assert.Equal("two", Encoding.ASCII.GetString(this.Next()));
+            this.Listener.ShutDown();
+        }
+
+        [Fact]
         public void SendStringThrowsWhereSendBytesIsQuiet()
         {
             this.Sender.SendBytes(null);
