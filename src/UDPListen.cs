@@ -150,8 +150,7 @@ namespace TSkeys
         {
             get
             {
-                byte[] DataBytes = this.MyBytes;
-                return DataBytes;
+                return this.MyBytes;
             }
         }
 
@@ -159,8 +158,7 @@ namespace TSkeys
         {
             get
             {
-                int PortNum = this.MyPort;
-                return PortNum;
+                return this.MyPort;
             }
             set
             {

@@ -37,8 +37,7 @@ namespace TSkeys
         {
             get
             {
-                string IPstring = this.MyIPstring;
-                return IPstring;
+                return this.MyIPstring;
             }
             set
             {
@@ -50,8 +49,7 @@ namespace TSkeys
         {
             get
             {
-                int PortNum = this.MyPort;
-                return PortNum;
+                return this.MyPort;
             }
             set
             {
@@ -67,7 +65,7 @@ namespace TSkeys
                 // Connect runs on every send so that changes to IPstring or PortNum take effect on
                 // the next datagram.
                 this.Client.Connect(this.MyIPstring, this.MyPort);
-                int local = this.Client.Send(Dbytes, Dbytes.Length);
+                this.Client.Send(Dbytes, Dbytes.Length);
             }
             catch (Exception ExceptionVariable)
             {
