@@ -44,8 +44,7 @@ namespace TSkeys
         // Methods
         public UDPListen()
         {
-            // 0xf29c is port 62108, bound on all local addresses.
-            this.MyPort = 0xf29c;
+            this.MyPort = 62108;
             this.RemoteIpEndPoint1 = new IPEndPoint(IPAddress.Any, this.MyPort);
             this.Shuttingdown = false;
             this.MyOpenPort = 0;

@@ -28,8 +28,7 @@ namespace TSkeys
             // The limited broadcast address makes the default target every host on the local
             // network.
             this.MyIPstring = "255.255.255.255";
-            // 0x761f is port 30239.
-            this.MyPort = 0x761f;
+            this.MyPort = 30239;
         }
 
         // Properties
