@@ -84,10 +84,10 @@ namespace TSkeys
                 this.Sender.IPstring = this.AddressBox.Text;
                 this.Sender.SendString(this.TextToSend.Text);
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                MessageBox.Show(this, exception1.Message, this.Text);
+                ProjectData.SetProjectError(exception);
+                MessageBox.Show(this, exception.Message, this.Text);
                 ProjectData.ClearProjectError();
             }
         }

@@ -74,9 +74,9 @@ namespace TSkeys
                         this.NewInitialize();
                     }
                 }
-                catch (Exception exception1)
+                catch (Exception exception)
                 {
-                    ProjectData.SetProjectError(exception1);
+                    ProjectData.SetProjectError(exception);
                     // A handler or receive that fails still starts the next thread; only a ShutDown,
                     // which clears ListThread, or a later Start ends this chain.
                     if (this.ListThread == Thread.CurrentThread)
@@ -98,9 +98,9 @@ namespace TSkeys
                 this.ListThread = new Thread(new ThreadStart(Listening));
                 this.ListThread.Start();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
+                ProjectData.SetProjectError(exception);
                 ProjectData.ClearProjectError();
             }
         }
@@ -117,9 +117,9 @@ namespace TSkeys
                 this.ListThread = null;
                 this.Client.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
+                ProjectData.SetProjectError(exception);
                 ProjectData.ClearProjectError();
             }
         }
@@ -135,9 +135,9 @@ namespace TSkeys
                 this.NewInitialize();
                 flag = true;
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
+                ProjectData.SetProjectError(exception);
                 flag = false;
                 ProjectData.ClearProjectError();
             }

@@ -66,11 +66,11 @@ namespace TSkeys
                 this.Client.Connect(this.MyIPstring, this.MyPort);
                 this.Client.Send(Dbytes, Dbytes.Length);
             }
-            catch (Exception ExceptionVariable)
+            catch (Exception exception)
             {
                 // Any failure, including a null Dbytes, is dropped here, so the caller gets no
                 // signal that nothing was sent.
-                ProjectData.SetProjectError(ExceptionVariable);
+                ProjectData.SetProjectError(exception);
                 ProjectData.ClearProjectError();
             }
         }
