@@ -16,7 +16,7 @@ namespace TSkeys
     {
         // Fields
         private int MyPort;
-        private IPEndPoint RemoteIpEndPoint1;
+        private IPEndPoint RemoteIpEndPoint;
         private UdpClient Client;
         private Thread ListThread;
         private bool Shuttingdown;
@@ -45,7 +45,7 @@ namespace TSkeys
         public UDPListen()
         {
             this.MyPort = 62108;
-            this.RemoteIpEndPoint1 = new IPEndPoint(IPAddress.Any, this.MyPort);
+            this.RemoteIpEndPoint = new IPEndPoint(IPAddress.Any, this.MyPort);
             this.Shuttingdown = false;
             this.MyOpenPort = 0;
             this.Message = "";
@@ -62,7 +62,7 @@ namespace TSkeys
                     {
                         // This call blocks until a datagram arrives; it also overwrites the sender
                         // endpoint with the remote address.
-                        this.MyBytes = this.Client.Receive(ref this.RemoteIpEndPoint1);
+                        this.MyBytes = this.Client.Receive(ref this.RemoteIpEndPoint);
                         GotDataEventHandler gotDataEvent = this.GotDataEvent;
                         if (gotDataEvent != null)
                         {
@@ -109,7 +109,7 @@ namespace TSkeys
         {
             // Clearing the endpoint means Start fails and returns false until PortNum is set
             // again.
-            this.RemoteIpEndPoint1 = null;
+            this.RemoteIpEndPoint = null;
             this.MyOpenPort = 0;
             this.Shuttingdown = true;
             try
@@ -130,7 +130,7 @@ namespace TSkeys
             try
             {
                 // Binding fails when the port is already in use; Start then reports false.
-                this.Client = new UdpClient(this.RemoteIpEndPoint1);
+                this.Client = new UdpClient(this.RemoteIpEndPoint);
                 this.MyOpenPort = 1;
                 this.NewInitialize();
                 flag = true;
@@ -164,7 +164,7 @@ namespace TSkeys
                 this.MyPort = value;
                 // The new endpoint is used only by the next Start; a socket that is already bound
                 // keeps its old port.
-                this.RemoteIpEndPoint1 = new IPEndPoint(IPAddress.Any, this.MyPort);
+                this.RemoteIpEndPoint = new IPEndPoint(IPAddress.Any, this.MyPort);
             }
         }
 
