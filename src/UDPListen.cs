@@ -70,20 +70,18 @@ namespace TSkeys
                             // started, so DataBytes stays stable while they run.
                             gotDataEvent.Invoke();
                         }
-                        // Starts a fresh thread for the next datagram.
-                        this.NewInitialize();
                     }
                 }
                 catch (Exception exception)
                 {
                     ProjectData.SetProjectError(exception);
-                    // A handler or receive that fails still starts the next thread; only a ShutDown,
-                    // which clears ListThread, or a later Start ends this chain.
-                    if (this.ListThread == Thread.CurrentThread)
-                    {
-                        this.NewInitialize();
-                    }
                     ProjectData.ClearProjectError();
+                }
+                // Starts a fresh thread for the next datagram, also after a handler or receive that
+                // failed; a ShutDown, which clears ListThread, or a later Start ends this chain.
+                if (this.ListThread == Thread.CurrentThread)
+                {
+                    this.NewInitialize();
                 }
             }
         }
